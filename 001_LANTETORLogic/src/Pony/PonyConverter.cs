@@ -1,7 +1,4 @@
-using WELVIZO;
-using WELVIZO.SharedObject;
-using WELVIZO.SharedObject.Reflection;
-using WELVIZO.FileConverter;
+using NE4SO.SharedObject.Reflection;
 using System.Linq;
 using System;
 using System.Collections.Generic;
@@ -9,7 +6,7 @@ using System.Reflection;
 using System.Xml.Linq;
 using System.IO;
 using s2industries.ZUGFeRD;
-using WELVIZO.SharedObject.Entities;
+using NE4SO.SharedObject.Entities;
 using log4net;
 using System.Text;
 using LANTETOR.Logic.Pony.Main;
@@ -273,7 +270,7 @@ namespace LANTETOR.Logic.Pony
                                     new XElement(ram + "OccurrenceDateTime",
                                         new XElement(udt + "DateTimeString",
                                             new XAttribute("format", 102),
-                                            Convert.ToDateTime(lst[0].DETAIL9).ToString("yyyyMMdd")
+                                            Convert.ToDateTime(lst[0].DETAIL7).ToString("yyyyMMdd")
                                         )
                                     )
                                 )
@@ -879,12 +876,12 @@ namespace LANTETOR.Logic.Pony
                         score++;
                         failures = failures + "- Anschriftsdaten zum Rechnungsempfänger fehlen";
                     }
-                    if (lst[0].DETAIL18 == "")
+                    if (lst[4].DETAIL18 == "")
                     {
                         score++;
                         failures = failures + "- IBAN fehlt";
                     }
-                    if (lst[0].DETAIL19 == "")
+                    if (lst[4].DETAIL19 == "")
                     {
                         score++;
                         failures = failures + "- BIC fehlt";

@@ -1,5 +1,5 @@
 using System;
-using WELVIZO.SharedObject.Reflection;
+using NE4SO.SharedObject.Reflection;
 
 
 namespace LANTETOR.Logic.Pony
