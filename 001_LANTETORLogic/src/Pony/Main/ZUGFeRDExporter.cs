@@ -1,8 +1,10 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using System.Text.RegularExpressions;
 using PdfSharp.Pdf;
 using PdfSharp.Pdf.IO;
 
@@ -19,11 +21,13 @@ namespace LANTETOR.Logic.Pony.Main
         private const string IccResourceName = "LANTETOR.Logic.sRGB.icc";
 
         private PdfDocument _document;
+        private string _producer;
+        private string _conformanceLevel;
 
         /// <summary>
-        /// Opens the PDF at filename and gives it the document information, XMP metadata and
-        /// output intent of PDF/A-3 level B; with attachZugferdHeaders the metadata also carries
-        /// the ZUGFeRD extension schema with the conformance level of type.
+        /// Opens the PDF at filename and gives it the document information and output intent of
+        /// PDF/A-3 level B; export adds the XMP metadata, with attachZugferdHeaders together with
+        /// the ZUGFeRD extension schema and the conformance level of type.
         /// </summary>
         public void PDFmakeA3compliant(string filename, string producer, string creator, bool attachZugferdHeaders, ZUGFeRD type)
         {
@@ -33,17 +37,9 @@ namespace LANTETOR.Logic.Pony.Main
                 _document.Version = 17;
 
             _document.Info.Creator = creator;
-            _document.Info.Elements.SetString("/Producer", producer);
-
+            _producer = producer;
             // BASICSTORNO and BASICTEST carry the level BASIC, and so on.
-            string level = new[] { "BASIC", "COMFORT", "EXTENDED" }.First(l => type.ToString().StartsWith(l));
-
-            PdfDictionary metadata = new PdfDictionary(_document);
-            metadata.Elements.SetName("/Type", "/Metadata");
-            metadata.Elements.SetName("/Subtype", "/XML");
-            metadata.CreateStream(Encoding.UTF8.GetBytes(CreateXmp(producer, creator, attachZugferdHeaders ? level : null)));
-            _document.Internals.AddObject(metadata);
-            _document.Internals.Catalog.Elements.SetReference("/Metadata", metadata);
+            _conformanceLevel = attachZugferdHeaders ? new[] { "BASIC", "COMFORT", "EXTENDED" }.First(l => type.ToString().StartsWith(l)) : null;
 
             PdfDictionary profile = new PdfDictionary(_document);
             profile.Elements.SetInteger("/N", 3);
@@ -79,7 +75,7 @@ namespace LANTETOR.Logic.Pony.Main
             fileSpec.Elements.SetName("/AFRelationship", "/Alternative");
 
             PdfDictionary embeddedFile = (PdfDictionary)fileSpec.Elements.GetDictionary("/EF").Elements.GetReference("/F").Value;
-            embeddedFile.Elements.SetName("/Subtype", "/text#2Fxml");
+            embeddedFile.Elements.SetName("/Subtype", "/text/xml");
             PdfDictionary parameters = new PdfDictionary(_document);
             parameters.Elements.SetDateTime("/ModDate", DateTime.Now);
             embeddedFile.Elements["/Params"] = parameters;
@@ -95,11 +91,68 @@ namespace LANTETOR.Logic.Pony.Main
         /// </summary>
         public void export(string filename)
         {
-            _document.Save(filename);
+            using (MemoryStream pdf = new MemoryStream())
+            {
+                _document.Save(pdf, false);
+                AppendMetadataUpdate(pdf);
+                File.WriteAllBytes(filename, pdf.ToArray());
+            }
             _document.Close();
         }
 
-        private static string CreateXmp(string producer, string creator, string conformanceLevel)
+        /// <summary>
+        /// PDFsharp writes its own XMP metadata and producer on saving. An incremental update
+        /// replaces both with the PDF/A-3 metadata and the document information that matches it.
+        /// </summary>
+        private void AppendMetadataUpdate(MemoryStream pdf)
+        {
+            string saved = Encoding.ASCII.GetString(pdf.ToArray());
+            string trailer = saved.Substring(saved.LastIndexOf("trailer", StringComparison.Ordinal));
+            string previous = Regex.Match(trailer, @"startxref\s+(\d+)").Groups[1].Value;
+            string size = Regex.Match(trailer, @"/Size\s*(\d+)").Groups[1].Value;
+            string id = Regex.Match(trailer, @"/ID\s*\[[^\]]*\]").Value;
+
+            DateTimeOffset modified = DateTimeOffset.Now;
+            DateTimeOffset created = _document.Info.CreationDate == DateTime.MinValue ? modified : new DateTimeOffset(_document.Info.CreationDate);
+            byte[] xmp = Encoding.UTF8.GetBytes(CreateXmp(_producer, _document.Info.Creator, created, modified, _conformanceLevel));
+            int infoNumber = _document.Info.Reference.ObjectNumber;
+            int metadataNumber = _document.Internals.Catalog.Elements.GetReference("/Metadata").ObjectNumber;
+            pdf.Seek(0, SeekOrigin.End);
+
+            long infoOffset = pdf.Length;
+            Write(pdf, string.Format("{0} 0 obj\n<</Producer{1}/Creator{2}/CreationDate({3})/ModDate({4})>>\nendobj\n",
+                infoNumber, PdfText(_producer), PdfText(_document.Info.Creator), PdfDate(created), PdfDate(modified)));
+            long metadataOffset = pdf.Length;
+            Write(pdf, string.Format("{0} 0 obj\n<</Type/Metadata/Subtype/XML/Length {1}>>\nstream\n", metadataNumber, xmp.Length));
+            pdf.Write(xmp, 0, xmp.Length);
+            Write(pdf, "\nendstream\nendobj\n");
+
+            long xref = pdf.Length;
+            Write(pdf, string.Format("xref\n{0} 1\n{1:0000000000} 00000 n\r\n{2} 1\n{3:0000000000} 00000 n\r\n" +
+                "trailer\n<</Size {4}/Root {5} 0 R/Info {0} 0 R{6}/Prev {7}>>\nstartxref\n{8}\n%%EOF\n",
+                infoNumber, infoOffset, metadataNumber, metadataOffset, size, _document.Internals.Catalog.Reference.ObjectNumber, id, previous, xref));
+        }
+
+        private static void Write(Stream stream, string text)
+        {
+            byte[] bytes = Encoding.ASCII.GetBytes(text);
+            stream.Write(bytes, 0, bytes.Length);
+        }
+
+        /// <summary>
+        /// A PDF text string: UTF-16BE with byte order mark, written in hex.
+        /// </summary>
+        private static string PdfText(string text)
+        {
+            return "<FEFF" + string.Concat(text.Select(c => ((int)c).ToString("X4"))) + ">";
+        }
+
+        private static string PdfDate(DateTimeOffset date)
+        {
+            return date.ToString("'D:'yyyyMMddHHmmss", CultureInfo.InvariantCulture) + (date.Offset < TimeSpan.Zero ? "-" : "+") + date.Offset.ToString("hh\\'mm\\'", CultureInfo.InvariantCulture);
+        }
+
+        private static string CreateXmp(string producer, string creator, DateTimeOffset created, DateTimeOffset modified, string conformanceLevel)
         {
             string zugferd = conformanceLevel == null ? string.Empty : string.Format(
 @"  <rdf:Description rdf:about="""" xmlns:zf=""urn:ferd:pdfa:CrossIndustryDocument:invoice:1p0#"">
@@ -151,10 +204,13 @@ namespace LANTETOR.Logic.Pony.Main
   </rdf:Description>
   <rdf:Description rdf:about="""" xmlns:xmp=""http://ns.adobe.com/xap/1.0/"">
    <xmp:CreatorTool>{2}</xmp:CreatorTool>
+   <xmp:CreateDate>{4}</xmp:CreateDate>
+   <xmp:ModifyDate>{5}</xmp:ModifyDate>
   </rdf:Description>
 {3} </rdf:RDF>
 </x:xmpmeta>
-<?xpacket end=""w""?>", '\uFEFF', System.Security.SecurityElement.Escape(producer), System.Security.SecurityElement.Escape(creator), zugferd);
+<?xpacket end=""w""?>", '\uFEFF', System.Security.SecurityElement.Escape(producer), System.Security.SecurityElement.Escape(creator), zugferd,
+                created.ToString("yyyy-MM-ddTHH:mm:sszzz", CultureInfo.InvariantCulture), modified.ToString("yyyy-MM-ddTHH:mm:sszzz", CultureInfo.InvariantCulture));
         }
     }
 }

@@ -41,7 +41,11 @@ namespace LANTETOR.Logic.Pony.Main
                 PdfDictionary ef = fileSpec?.Elements.GetDictionary("/EF");
                 PdfDictionary file = ef?.Elements.GetReference("/F")?.Value as PdfDictionary;
                 if (file?.Stream != null)
-                    _meta = Encoding.UTF8.GetString(file.Stream.UnfilteredValue);
+                {
+                    // The reader drops a byte order mark.
+                    using (StreamReader reader = new StreamReader(new MemoryStream(file.Stream.UnfilteredValue), Encoding.UTF8, true))
+                        _meta = reader.ReadToEnd();
+                }
             }
         }
 
