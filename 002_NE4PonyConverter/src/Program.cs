@@ -12,6 +12,9 @@ namespace NE4PonyConverter
         static void Main()
         {
             log4net.Config.XmlConfigurator.Configure();
+            // MainFrm sets de-DE through Application.CurrentCulture, which has no effect under
+            // mono; the thread's culture makes the program run de-DE there as well.
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(new MainFrm());

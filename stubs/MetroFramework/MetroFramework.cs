@@ -1,5 +1,6 @@
 // Stand-in for MetroModernUI (MetroFramework), which is not served here: the members that the
 // program's forms use, handing on to plain Windows Forms.
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -84,5 +85,15 @@ namespace MetroFramework.Controls
 
     public class MetroGrid : DataGridView
     {
+        /// <summary>
+        /// Mono's DataGridView raises CellDoubleClick but never CellContentDoubleClick: there a
+        /// double click on a cell counts as one on its content.
+        /// </summary>
+        protected override void OnCellDoubleClick(DataGridViewCellEventArgs e)
+        {
+            base.OnCellDoubleClick(e);
+            if (Type.GetType("Mono.Runtime") != null && e.RowIndex >= 0)
+                OnCellContentDoubleClick(e);
+        }
     }
 }

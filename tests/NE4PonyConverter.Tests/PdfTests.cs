@@ -1,9 +1,13 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Text;
 using LANTETOR.Logic;
 using LANTETOR.Logic.Pony;
 using LANTETOR.Logic.Pony.Main;
+using log4net;
+using log4net.Appender;
+using log4net.Repository.Hierarchy;
 using PdfSharp.Pdf;
 using PdfSharp.Pdf.IO;
 using Xunit;
@@ -58,8 +62,17 @@ namespace NE4PonyConverter.Tests
 
             Assert.Null(_pc.AddAttachment(target, xml, ATTACHMENTS.ZUGFeRD, ZUGFeRD.BASIC));
 
+            // showZUGFeRD logs the whole summary.
+            MemoryAppender memory = new MemoryAppender();
+            Logger logger = (Logger)LogManager.GetLogger(typeof(PonyConverter)).Logger;
+            logger.AddAppender(memory);
+            logger.Repository.Configured = true;
             Assert.Null(_pc.showZUGFeRD(out string result, target));
+            logger.RemoveAppender(memory);
+
             Assert.StartsWith("Referenz: 2017-4711\nRechnungssteller: Jan Muster\nTestgasse 2 • DE-12345 Musterstadt", result);
+            Assert.Contains("\n\nRechnungsempfänger: Beispiel Kunde GmbH\nErika Beispiel • DE-54321 Beispielstadt\n\nMenge: 2160,00\n\n" +
+                "Netto: 2160,00\nMwSt.: 410,40\nBrutto: 2570,40\n\nInfos:\nRechnung gemäß Auftrag, Jan Muster", memory.GetEvents().Single().RenderedMessage);
 
             Assert.Equal(Encoding.UTF8.GetString(xml).TrimStart('\uFEFF'), Embedded(target));
             string metadata = Metadata(target);

@@ -8,6 +8,9 @@ using LANTETOR.Logic;
 using NE4SO.SharedObject.Entities;
 using Xunit;
 
+// The tests share log4net's configuration and the de-DE culture of their thread.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace NE4PonyConverter.Tests
 {
     /// <summary>

@@ -1316,7 +1316,7 @@ namespace LANTETOR.Logic.Pony
                     foreach (string s in pi.getIncludedNotes())
                     infos.AppendLine(s);
                     html = String.Format(
-"Referenz: {0}\nRechnungssteller: {1}\n{2} • {3}-{4} {5}\n\nRechnungsempfänger: {6} • {7}-{8} {9}\n\nMenge: {10}\n\nNetto: {11}\nMwSt.: {12}\nBrutto: {13}\n\nInfos:\n{14}", pi.getPaymentReference(), pi.getHolder().Name, pi.getHolder().StreetName,
+"Referenz: {0}\nRechnungssteller: {1}\n{2} • {3}-{4} {5}\n\nRechnungsempfänger: {6}\n{7} • {8}-{9} {10}\n\nMenge: {11}\n\nNetto: {12}\nMwSt.: {13}\nBrutto: {14}\n\nInfos:\n{15}", pi.getPaymentReference(), pi.getHolder().Name, pi.getHolder().StreetName,
             pi.getHolder().CountryCode, pi.getHolder().Postcode, pi.getHolder().CityName,
             pi.getReceiver().Name, pi.getReceiver().StreetName,
             pi.getReceiver().CountryCode, pi.getReceiver().Postcode, pi.getReceiver().CityName,
