@@ -1,4 +1,4 @@
-// Stand-in for Apache PDFBox (org.apache.pdfbox), which is not served here: the one member that
+// Stand-in for Apache PDFBox (org.apache.pdfbox), which is not served here: the members that
 // LANTETOR.Logic calls, handing on to PDFsharp.
 using System.IO;
 using PdfSharp.Pdf;
@@ -23,6 +23,14 @@ namespace org.apache.pdfbox.pdmodel
             // Read into memory so that no handle on the file stays open.
             using (MemoryStream stream = new MemoryStream(File.ReadAllBytes(filename)))
                 return new PDDocument(PdfReader.Open(stream, PdfDocumentOpenMode.Import));
+        }
+
+        /// <summary>
+        /// Releases the loaded document.
+        /// </summary>
+        public void close()
+        {
+            _document.Dispose();
         }
     }
 }

@@ -30,6 +30,8 @@ namespace NE4PonyConverter.Tests
         [InlineData("basic.csv", ZUGFeRD.BASIC, 0, 23, "", "- IBAN fehlt")]
         [InlineData("basic.csv", ZUGFeRD.BASIC, 0, 1, "COMFORT", "- CSV passt nicht zum angegebenen Format")]
         [InlineData("basic.csv", ZUGFeRD.BASIC, 2, 8, "", "- Positionsdaten fehlen")]
+        [InlineData("basic.csv", ZUGFeRD.BASIC, 0, 25, "", "- Beträge sind unvollständig")]
+        [InlineData("comfort.csv", ZUGFeRD.COMFORT, 6, 5, "", "- Beträge sind unvollständig")]
         [InlineData("comfort.csv", ZUGFeRD.COMFORT, 6, 8, "100.00", "- Beträge wurden falsch gerechnet")]
         [InlineData("comfort.csv", ZUGFeRD.COMFORT, 4, 18, "", "- IBAN fehlt")]
         [InlineData("comfort.csv", ZUGFeRD.COMFORT, 4, 19, "", "- BIC fehlt")]
@@ -43,6 +45,15 @@ namespace NE4PonyConverter.Tests
             Assert.NotNull(ex);
             Assert.StartsWith("1 Fehler wurden protokolliert:", ex.Message);
             Assert.Contains(message, ex.Message);
+        }
+
+        [Fact]
+        public void AmountsRoundedToCentsPass()
+        {
+            // 2160.03 × 19 % = 410.4057, invoiced as 410.41.
+            Assert.Null(_pc.CheckZUGFeRD(Changed("basic.csv", rows => { rows[0].DETAIL31 = "2160.03"; rows[0].DETAIL32 = "410.41"; }), ZUGFeRD.BASIC));
+            // 3 × 1.9999 = 5.9997, invoiced as 6.00.
+            Assert.Null(_pc.CheckZUGFeRD(Changed("comfort.csv", rows => { rows[12].DETAIL2 = "3.0000"; rows[12].DETAIL10 = rows[12].DETAIL11 = "1.9999"; rows[12].DETAIL4 = "6.00"; }), ZUGFeRD.COMFORT));
         }
 
         [Fact]

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Xml.Linq;
 using LANTETOR.Logic;
 using LANTETOR.Logic.Pony;
 using LANTETOR.Logic.Pony.Main;
@@ -91,6 +92,20 @@ namespace NE4PonyConverter.Tests
                 Assert.Equal("/GTS_PDFA1", outputIntent.Elements.GetName("/S"));
                 Assert.Equal("Jan Muster", document.Info.Elements.GetString("/Producer"));
             }
+        }
+
+        [Fact]
+        public void ReadsBasicInvoiceWithoutOptionalParts()
+        {
+            // No product GlobalID, no creditor institution (BIC), no delivery event.
+            XDocument doc = XDocument.Parse(Encoding.UTF8.GetString(Xml("basic.csv", ZUGFeRD.BASIC)).TrimStart('\uFEFF'));
+            foreach (string name in new[] { "GlobalID", "PayeeSpecifiedCreditorFinancialInstitution", "ApplicableSupplyChainTradeDelivery" })
+                doc.Descendants().Single(e => e.Name.LocalName == name).Remove();
+            string target = OnePagePdf();
+            Assert.Null(_pc.AddAttachment(target, Encoding.UTF8.GetBytes(doc.ToString()), ATTACHMENTS.ZUGFeRD, ZUGFeRD.BASIC));
+
+            Assert.Null(_pc.showZUGFeRD(out string result, target));
+            Assert.StartsWith("Referenz: 2017-4711\nRechnungssteller: Jan Muster", result);
         }
 
         [Fact]

@@ -317,7 +317,7 @@ namespace LANTETOR.Logic.Pony
                             );
                     XElement totals = new XElement(ram + "ApplicableSupplyChainTradeSettlement",
                                 new XElement(ram + "PaymentReference", lst[0].DETAIL10),
-                                new XElement(ram + "InvoiceCurrencyCode", lst[10].DETAIL9),
+                                new XElement(ram + "InvoiceCurrencyCode", lst[6].DETAIL9),
                                 new XElement(ram + "SpecifiedTradeSettlementPaymentMeans",
                                     new XElement(ram + "TypeCode", lst[0].DETAIL5),
                                     new XElement(ram + "Information", lst[0].DETAIL6),
@@ -457,15 +457,14 @@ namespace LANTETOR.Logic.Pony
                     }
                 }
 
-                if (type != ZUGFeRD.BASIC && type != ZUGFeRD.COMFORT &&
-                    type != ZUGFeRD.BASICSTORNO && type != ZUGFeRD.COMFORTSTORNO)
+                if (type != ZUGFeRD.BASIC && type != ZUGFeRD.COMFORT)
                     throw new ArgumentException("ZUGFeRD-Format wird nicht unterstützt.");
 
                 return result;
             }
             catch (Exception ex)
             {
-                throw new Exception("Fehler beim Erzeugen der ZUGFeRD Daten", ex.InnerException);
+                throw new Exception("Fehler beim Erzeugen der ZUGFeRD Daten", ex);
             }
         }
 
@@ -680,7 +679,7 @@ namespace LANTETOR.Logic.Pony
             }
             catch (Exception ex)
             {
-                throw new Exception("Fehler beim Erzeugen der ZUGFeRD Daten", ex.InnerException);
+                throw new Exception("Fehler beim Erzeugen der ZUGFeRD Daten", ex);
             }
         }
 
@@ -784,18 +783,21 @@ namespace LANTETOR.Logic.Pony
                         score++;
                         failures = failures + "- Beträge sind unvollständig";
                     }
-                    decimal workingvalue = Convert.ToDecimal(lst[0].DETAIL31) / 100;
-                    decimal line = workingvalue;
-                    decimal stext = Convert.ToDecimal(lst[0].DETAIL27) / 100;
-                    decimal stotalText = Convert.ToDecimal(lst[0].DETAIL32) / 100;
-                    decimal chText = Convert.ToDecimal(lst[0].DETAIL28) / 100;
-                    decimal ltatext = Convert.ToDecimal(lst[0].DETAIL25) / 100;
-                    decimal gtatext = Convert.ToDecimal(lst[0].DETAIL26) / 100;
-
-                    if ((line * (stext / 100)) != stotalText)
+                    else
                     {
-                        score++;
-                        failures = failures + "- Beträge wurden falsch gerechnet";
+                        decimal workingvalue = Convert.ToDecimal(lst[0].DETAIL31) / 100;
+                        decimal line = workingvalue;
+                        decimal stext = Convert.ToDecimal(lst[0].DETAIL27) / 100;
+                        decimal stotalText = Convert.ToDecimal(lst[0].DETAIL32) / 100;
+                        decimal chText = Convert.ToDecimal(lst[0].DETAIL28) / 100;
+                        decimal ltatext = Convert.ToDecimal(lst[0].DETAIL25) / 100;
+                        decimal gtatext = Convert.ToDecimal(lst[0].DETAIL26) / 100;
+
+                        if (Math.Round(line * (stext / 100), 2, MidpointRounding.AwayFromZero) != stotalText)
+                        {
+                            score++;
+                            failures = failures + "- Beträge wurden falsch gerechnet";
+                        }
                     }
                     if ((lst[2].DETAIL2 == "" ||
                         lst[2].DETAIL3 == "" ||
@@ -888,28 +890,31 @@ namespace LANTETOR.Logic.Pony
                     }
                     if ((lst[6].DETAIL1 == "" ||
                         lst[6].DETAIL4 == "" ||
-                        lst[0].DETAIL5 == "" ||
+                        lst[6].DETAIL5 == "" ||
                         lst[6].DETAIL6 == "" ||
-                        lst[0].DETAIL7 == "" ||
-                        lst[0].DETAIL8 == "" ||
+                        lst[6].DETAIL7 == "" ||
+                        lst[6].DETAIL8 == "" ||
                         lst[6].DETAIL9 == ""))
                     {
                         score++;
                         failures = failures + "- Beträge sind unvollständig";
                     }
-                    decimal gross = Convert.ToDecimal(lst[6].DETAIL4) / 100;
-                    decimal net = Convert.ToDecimal(lst[6].DETAIL6) / 100;
-                    decimal tax = Convert.ToDecimal(lst[6].DETAIL5) / 100;
-                    decimal check = Convert.ToDecimal(lst[6].DETAIL7) / 100;
-                    decimal due = Convert.ToDecimal(lst[6].DETAIL8) / 100;
-                    decimal vat1net = Convert.ToDecimal(lst[8].DETAIL2) / 100;
-                    decimal vat2net = Convert.ToDecimal(lst[9].DETAIL2) / 100;
-
-                    if ((vat1net + vat2net) != net ||
-                        (tax - check) != due)
+                    else
                     {
-                        score++;
-                        failures = failures + "- Beträge wurden falsch gerechnet";
+                        decimal gross = Convert.ToDecimal(lst[6].DETAIL4) / 100;
+                        decimal net = Convert.ToDecimal(lst[6].DETAIL6) / 100;
+                        decimal tax = Convert.ToDecimal(lst[6].DETAIL5) / 100;
+                        decimal check = Convert.ToDecimal(lst[6].DETAIL7) / 100;
+                        decimal due = Convert.ToDecimal(lst[6].DETAIL8) / 100;
+                        decimal vat1net = Convert.ToDecimal(lst[8].DETAIL2) / 100;
+                        decimal vat2net = Convert.ToDecimal(lst[9].DETAIL2) / 100;
+
+                        if ((vat1net + vat2net) != net ||
+                            (tax - check) != due)
+                        {
+                            score++;
+                            failures = failures + "- Beträge wurden falsch gerechnet";
+                        }
                     }
 
                     int scoreint = 0;
@@ -939,7 +944,7 @@ namespace LANTETOR.Logic.Pony
 
                         decimal vat = Convert.ToDecimal(lst[i].DETAIL10) / 10000 *(Convert.ToDecimal(lst[i].DETAIL2) / 10000);
 
-                        if (vat != Convert.ToDecimal(lst[i].DETAIL4) / 100)
+                        if (Math.Round(vat, 2, MidpointRounding.AwayFromZero) != Convert.ToDecimal(lst[i].DETAIL4) / 100)
                         {
                             score++;
                             failures = failures + "- Positionen wurden falsch gerechnet.";
@@ -1325,6 +1330,8 @@ namespace LANTETOR.Logic.Pony
                     logger.Info(html);
                 }
                 else result = "Keine ZUGFeRD Daten gefunden!";
+
+                pdf.close();
 
                 return null;
             }

@@ -90,11 +90,12 @@ namespace LANTETOR.Logic.Pony
                 {
 
                     // Mirrors the XML as nested lists. A missing element gives null, which the
-                    // reads below check. A missing section gives an empty list, so each [0] index
-                    // throws ArgumentOutOfRangeException. Reading an attribute directly on
+                    // reads below check. A missing section gives an empty list, so a [0] index
+                    // throws ArgumentOutOfRangeException, except for the optional creditor
+                    // institution and delivery event. Reading an attribute directly on
                     // Element(...) throws NullReferenceException while this query runs if that
                     // element is absent. This applies to CalculatedAmount, LineTotalAmount,
-                    // GlobalID and the tax registration ID, so one such gap aborts the whole
+                    // BilledQuantity and the tax registration ID, so one such gap aborts the whole
                     // import. Header is built inside each guideline parameter and repeats the same
                     // header data.
                     var documents = doc.Elements(rsm + "CrossIndustryDocument")
@@ -220,7 +221,7 @@ namespace LANTETOR.Logic.Pony
                                     SpecifiedTradeProduct = isctli.Elements(ram + "SpecifiedTradeProduct").Select(stp => new
                                     {
                                         GlobalID = stp.Element(ram + "GlobalID"),
-                                        SchemeID = stp.Element(ram + "GlobalID").Attribute("schemeID"),
+                                        SchemeID = stp.Element(ram + "GlobalID")?.Attribute("schemeID"),
                                         SellerAssignedID = stp.Element(ram + "SellerAssignedID"),                                        
                                         Name = stp.Element(ram + "Name"),
                                     }).ToList(),
@@ -244,9 +245,9 @@ namespace LANTETOR.Logic.Pony
 
                     var SellerTradeParty = documents[0].ssctt[0].ascta[0].SellerTradeParty;
                     // Only the first payment means and its first account and institution are read.
-                    // A missing IBANID or BICID leaves the empty string.
+                    // A missing IBANID, BICID or institution leaves the empty string.
                     if (documents[0].ssctt[0].ascts[0].SpecifiedTradeSettlementPaymentMeans[0].PayeePartyCreditorFinancialAccount[0].IBANID != null) iban = documents[0].ssctt[0].ascts[0].SpecifiedTradeSettlementPaymentMeans[0].PayeePartyCreditorFinancialAccount[0].IBANID.Value.ToString();
-                    if (documents[0].ssctt[0].ascts[0].SpecifiedTradeSettlementPaymentMeans[0].PayeeSpecifiedCreditorFinancialInstitution[0].BICID != null) bic = documents[0].ssctt[0].ascts[0].SpecifiedTradeSettlementPaymentMeans[0].PayeeSpecifiedCreditorFinancialInstitution[0].BICID.Value.ToString(); 
+                    if (documents[0].ssctt[0].ascts[0].SpecifiedTradeSettlementPaymentMeans[0].PayeeSpecifiedCreditorFinancialInstitution.Count > 0 && documents[0].ssctt[0].ascts[0].SpecifiedTradeSettlementPaymentMeans[0].PayeeSpecifiedCreditorFinancialInstitution[0].BICID != null) bic = documents[0].ssctt[0].ascts[0].SpecifiedTradeSettlementPaymentMeans[0].PayeeSpecifiedCreditorFinancialInstitution[0].BICID.Value.ToString(); 
                     // Reset before the loop so that values never carry over. A seller with no
                     // registrations is passed empty strings.
                     postid = String.Empty;
@@ -284,7 +285,7 @@ namespace LANTETOR.Logic.Pony
                    // first.
                    var BuyerTradeParty = documents[0].ssctt[0].ascta[0].BuyerTradeParty;
                     if (documents[0].ssctt[0].ascts[0].SpecifiedTradeSettlementPaymentMeans[0].PayeePartyCreditorFinancialAccount[0].IBANID != null) iban = documents[0].ssctt[0].ascts[0].SpecifiedTradeSettlementPaymentMeans[0].PayeePartyCreditorFinancialAccount[0].IBANID.Value.ToString();
-                    if (documents[0].ssctt[0].ascts[0].SpecifiedTradeSettlementPaymentMeans[0].PayeeSpecifiedCreditorFinancialInstitution[0].BICID != null) bic = documents[0].ssctt[0].ascts[0].SpecifiedTradeSettlementPaymentMeans[0].PayeeSpecifiedCreditorFinancialInstitution[0].BICID.Value.ToString(); 
+                    if (documents[0].ssctt[0].ascts[0].SpecifiedTradeSettlementPaymentMeans[0].PayeeSpecifiedCreditorFinancialInstitution.Count > 0 && documents[0].ssctt[0].ascts[0].SpecifiedTradeSettlementPaymentMeans[0].PayeeSpecifiedCreditorFinancialInstitution[0].BICID != null) bic = documents[0].ssctt[0].ascts[0].SpecifiedTradeSettlementPaymentMeans[0].PayeeSpecifiedCreditorFinancialInstitution[0].BICID.Value.ToString(); 
                     postid = String.Empty;
                     steuerid = String.Empty;
 
@@ -304,8 +305,8 @@ namespace LANTETOR.Logic.Pony
                     this.setIncludedNotes(incnote);
             
                     // Only the first delivery event and the first occurrence are read. A missing
-                    // delivery section throws at [0].
-                    XElement deliveryDateTime = documents[0].ssctt[0].asctd[0].ActualDeliverySupplyChainEvent[0].OccurrenceDateTimeArray[0].Date;
+                    // delivery section leaves the delivery date unset.
+                    XElement deliveryDateTime = documents[0].ssctt[0].asctd.FirstOrDefault()?.ActualDeliverySupplyChainEvent.FirstOrDefault()?.OccurrenceDateTimeArray.FirstOrDefault()?.Date;
                     if (deliveryDateTime != null) this.setDeliveryDate(deliveryDateTime.Value.ToString());
 
                     var tax =  documents[0].ssctt[0].ascts[0].ApplicableTradeTax;
