@@ -129,14 +129,15 @@ namespace NE4PonyConverter
         }
 
         /// <summary>
-        /// The finalizer runs on the finalizer thread after the window is normally destroyed, so
-        /// reading Handle here may create a new handle rather than reach the one registered.
+        /// Runs when the form is closed, while the handle the hotkeys were registered with is
+        /// still there.
         /// </summary>
-        ~MainFrm()
+        protected override void OnFormClosed(FormClosedEventArgs e)
         {
             UnregisterHotKey(this.Handle, 1);
             UnregisterHotKey(this.Handle, 2);
             UnregisterHotKey(this.Handle, 3);
+            base.OnFormClosed(e);
         }
 
         private async void StartReadLogger()
@@ -212,10 +213,10 @@ namespace NE4PonyConverter
             mGrid.RowHeadersVisible = false;
             mGrid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
 
-            // The saved indices are reused as they stand; if the reloaded log has fewer rows or
-            // the row index falls outside it, this indexer throws.
+            // The saved indices are reused; if the reloaded log has fewer rows, the last row is
+            // selected.
             if (mGrid.Rows.Count > 0)
-                mGrid.CurrentCell = mGrid[gridcolindex, gridrowindex];
+                mGrid.CurrentCell = mGrid[gridcolindex, Math.Min(gridrowindex, mGrid.Rows.Count - 1)];
         }
         private void ShowError(Exception ex)
         {
@@ -308,6 +309,10 @@ namespace NE4PonyConverter
                                 this.ShowError(ex);
                             }
                         }
+                        else
+                        {
+                            this.ShowError(ex);
+                        }
                     }
                     else
                     {
@@ -389,19 +394,18 @@ namespace NE4PonyConverter
                 string strFile = string.Empty;
                 string strMessage = string.Empty;
                 System.Windows.Forms.OpenFileDialog fd = new System.Windows.Forms.OpenFileDialog();
-                fd.ShowDialog();
+                if (fd.ShowDialog() != System.Windows.Forms.DialogResult.OK) return;
                 strFile = fd.FileName;
                 // The chosen file is opened with its associated program before the existence
-                // check, so a cancelled dialog reaches Process.Start with an empty name and lands
-                // in the catch below.
+                // check.
                 System.Diagnostics.Process.Start(strFile);
 
                 if (System.IO.File.Exists(strFile))
                 {
                     Exception ex = _pc.showZUGFeRD(out strMessage, strFile);
-                    // Unlike ReadZUGFeRD, a null message here is ignored silently and the returned
-                    // exception is neither shown nor logged.
+                    // As in ReadZUGFeRD, a null message shows and logs the returned exception.
                     if (strMessage != null) MetroFramework.MetroMessageBox.Show(this, strMessage, "", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    else this.ShowError(ex);
                 }
                 else MetroFramework.MetroMessageBox.Show(this, "Datei mit ZUGFeRD-Daten nicht gefunden.", "F E H L E R", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
