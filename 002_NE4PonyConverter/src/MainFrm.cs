@@ -366,7 +366,7 @@ namespace NE4PonyConverter
 
                 if (System.IO.File.Exists(strFile))
                 {
-                    Exception ex = _pc.showZUGFeRD(out strMessage, strFile);
+                    Exception ex = _pc.ShowZUGFeRD(out strMessage, strFile);
                     // The message, not the returned exception, decides success; a non-null message
                     // is shown even if an exception came back alongside it.
                     if (strMessage != null)
@@ -402,7 +402,7 @@ namespace NE4PonyConverter
 
                 if (System.IO.File.Exists(strFile))
                 {
-                    Exception ex = _pc.showZUGFeRD(out strMessage, strFile);
+                    Exception ex = _pc.ShowZUGFeRD(out strMessage, strFile);
                     // As in ReadZUGFeRD, a null message shows and logs the returned exception.
                     if (strMessage != null) MetroFramework.MetroMessageBox.Show(this, strMessage, "", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     else this.ShowError(ex);

@@ -63,12 +63,12 @@ namespace NE4PonyConverter.Tests
 
             Assert.Null(_pc.AddAttachment(target, xml, ATTACHMENTS.ZUGFeRD, ZUGFeRD.BASIC));
 
-            // showZUGFeRD logs the whole summary.
+            // ShowZUGFeRD logs the whole summary.
             MemoryAppender memory = new MemoryAppender();
             Logger logger = (Logger)LogManager.GetLogger(typeof(PonyConverter)).Logger;
             logger.AddAppender(memory);
             logger.Repository.Configured = true;
-            Assert.Null(_pc.showZUGFeRD(out string result, target));
+            Assert.Null(_pc.ShowZUGFeRD(out string result, target));
             logger.RemoveAppender(memory);
 
             Assert.StartsWith("Referenz: 2017-4711\nRechnungssteller: Jan Muster\nTestgasse 2 • DE-12345 Musterstadt", result);
@@ -104,7 +104,7 @@ namespace NE4PonyConverter.Tests
             string target = OnePagePdf();
             Assert.Null(_pc.AddAttachment(target, Encoding.UTF8.GetBytes(doc.ToString()), ATTACHMENTS.ZUGFeRD, ZUGFeRD.BASIC));
 
-            Assert.Null(_pc.showZUGFeRD(out string result, target));
+            Assert.Null(_pc.ShowZUGFeRD(out string result, target));
             Assert.StartsWith("Referenz: 2017-4711\nRechnungssteller: Jan Muster", result);
         }
 
@@ -124,17 +124,17 @@ namespace NE4PonyConverter.Tests
         public void ReadingFailsWithoutBasicZUGFeRD()
         {
             string plain = OnePagePdf();
-            Assert.Null(_pc.showZUGFeRD(out string result, plain));
+            Assert.Null(_pc.ShowZUGFeRD(out string result, plain));
             Assert.Equal("Keine ZUGFeRD Daten gefunden!", result);
 
             string comfort = OnePagePdf();
             Assert.Null(_pc.AddAttachment(comfort, Xml("comfort.csv", ZUGFeRD.COMFORT), ATTACHMENTS.ZUGFeRD, ZUGFeRD.COMFORT));
-            Assert.IsType<NotSupportedException>(_pc.showZUGFeRD(out result, comfort));
+            Assert.IsType<NotSupportedException>(_pc.ShowZUGFeRD(out result, comfort));
             Assert.Null(result);
 
             string noPdf = TempFile(".pdf");
             File.WriteAllText(noPdf, "keine PDF");
-            Assert.NotNull(_pc.showZUGFeRD(out result, noPdf));
+            Assert.NotNull(_pc.ShowZUGFeRD(out result, noPdf));
             Assert.Null(result);
 
             Assert.NotNull(_pc.AddAttachment(noPdf, Xml("basic.csv", ZUGFeRD.BASIC), ATTACHMENTS.ZUGFeRD, ZUGFeRD.BASIC));

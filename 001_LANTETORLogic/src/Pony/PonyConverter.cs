@@ -95,10 +95,10 @@ namespace LANTETOR.Logic.Pony
                             new XElement(rsm + "HeaderExchangedDocument",
                                 new XElement(ram + "ID", lst[0].DETAIL2),
                                 new XElement(ram + "Name", lst[0].DETAIL3),
-                                new XElement(ram + "TypeCode", 380),
+                                new XElement(ram + "TypeCode", (int)DOCUMENTTYPES.Handelsrechnung),
                                 new XElement(ram + "IssueDateTime",
                                     new XElement(udt + "DateTimeString",
-                                        new XAttribute("format", 102),
+                                        new XAttribute("format", (int)DATEFORMATS.JJJJMMTT),
                                         Convert.ToDateTime(lst[0].DETAIL4).ToString("yyyyMMdd")
                                     )
                                 ),
@@ -152,7 +152,7 @@ namespace LANTETOR.Logic.Pony
                                     new XElement(ram + "ActualDeliverySupplyChainEvent",
                                         new XElement(ram + "OccurrenceDateTime",
                                             new XElement(udt + "DateTimeString",
-                                                new XAttribute("format", 102),
+                                                new XAttribute("format", (int)DATEFORMATS.JJJJMMTT),
                                                 Convert.ToDateTime(lst[0].DETAIL21).ToString("yyyyMMdd")
                                             )
                                         )
@@ -242,10 +242,10 @@ namespace LANTETOR.Logic.Pony
                                     new XElement(rsm + "HeaderExchangedDocument",
                                         new XElement(ram + "ID", lst[0].DETAIL2),
                                         new XElement(ram + "Name", lst[0].DETAIL3),
-                                        new XElement(ram + "TypeCode", 380),
+                                        new XElement(ram + "TypeCode", (int)DOCUMENTTYPES.Handelsrechnung),
                                         new XElement(ram + "IssueDateTime",
                                             new XElement(udt + "DateTimeString",
-                                                new XAttribute("format", 102),
+                                                new XAttribute("format", (int)DATEFORMATS.JJJJMMTT),
                                                 Convert.ToDateTime(lst[0].DETAIL4).ToString("yyyyMMdd")
                                             )
                                         ),
@@ -269,7 +269,7 @@ namespace LANTETOR.Logic.Pony
                                 new XElement(ram + "ActualDeliverySupplyChainEvent",
                                     new XElement(ram + "OccurrenceDateTime",
                                         new XElement(udt + "DateTimeString",
-                                            new XAttribute("format", 102),
+                                            new XAttribute("format", (int)DATEFORMATS.JJJJMMTT),
                                             Convert.ToDateTime(lst[0].DETAIL7).ToString("yyyyMMdd")
                                         )
                                     )
@@ -278,7 +278,7 @@ namespace LANTETOR.Logic.Pony
                     XElement settlement = new XElement(ram + "ApplicableSupplyChainTradeAgreement",
                                 new XElement(ram + "SellerTradeParty",
                                     new XElement(ram + "GlobalID",
-                                        new XAttribute("schemeID", "00" + 88), lst[4].DETAIL1
+                                        new XAttribute("schemeID", ((int)IDENTIFIERS.GLN).ToString("0000")), lst[4].DETAIL1
                                     ),
                                     new XElement(ram + "Name", lst[4].DETAIL2),
                                     new XElement(ram + "PostalTradeAddress",
@@ -301,7 +301,7 @@ namespace LANTETOR.Logic.Pony
                                 new XElement(ram + "BuyerTradeParty",
                                     new XElement(ram + "ID", lst[4].DETAIL9),
                                     new XElement(ram + "GlobalID",
-                                        new XAttribute("schemeID", "00" + 88), lst[4].DETAIL10
+                                        new XAttribute("schemeID", ((int)IDENTIFIERS.GLN).ToString("0000")), lst[4].DETAIL10
                                     ),
                                     new XElement(ram + "Name", lst[4].DETAIL11),
                                     new XElement(ram + "DefinedTradeContact",
@@ -373,7 +373,7 @@ namespace LANTETOR.Logic.Pony
                                     ),
                                     new XElement(ram + "DueDateDateTime",
                                         new XElement(udt + "DateTimeString",
-                                            new XAttribute("format", 102),
+                                            new XAttribute("format", (int)DATEFORMATS.JJJJMMTT),
                                             Convert.ToDateTime(lst[0].DETAIL9).ToString("yyyyMMdd")
                                         )
                                     )
@@ -495,10 +495,10 @@ namespace LANTETOR.Logic.Pony
                                 new XElement(rsm + "HeaderExchangedDocument",
                                     new XElement(ram + "ID", "4711"),
                                     new XElement(ram + "Name", "RECHNUNG"),
-                                    new XElement(ram + "TypeCode", 380),
+                                    new XElement(ram + "TypeCode", (int)DOCUMENTTYPES.Handelsrechnung),
                                     new XElement(ram + "IssueDateTime",
                                         new XElement(udt + "DateTimeString",
-                                            new XAttribute("format", 102),
+                                            new XAttribute("format", (int)DATEFORMATS.JJJJMMTT),
                                             "20170805"
                                         )
                                     ),
@@ -554,7 +554,7 @@ namespace LANTETOR.Logic.Pony
                                         new XElement(ram + "ActualDeliverySupplyChainEvent",
                                             new XElement(ram + "OccurrenceDateTime",
                                                 new XElement(udt + "DateTimeString",
-                                                    new XAttribute("format", 102),
+                                                    new XAttribute("format", (int)DATEFORMATS.JJJJMMTT),
                                                     "20170805"
                                                 )
                                             )
@@ -738,7 +738,6 @@ namespace LANTETOR.Logic.Pony
                     if ((lst[0].DETAIL9 == "" ||
                         lst[0].DETAIL10 == "" ||
                         lst[0].DETAIL11 == "" ||
-                        lst[0].DETAIL11 == "" ||
                         lst[0].DETAIL12 == ""))
                     {
                         score++;
@@ -785,15 +784,14 @@ namespace LANTETOR.Logic.Pony
                     }
                     else
                     {
-                        decimal workingvalue = Convert.ToDecimal(lst[0].DETAIL31) / 100;
-                        decimal line = workingvalue;
-                        decimal stext = Convert.ToDecimal(lst[0].DETAIL27) / 100;
-                        decimal stotalText = Convert.ToDecimal(lst[0].DETAIL32) / 100;
+                        decimal lineTotal = Convert.ToDecimal(lst[0].DETAIL31) / 100;
+                        decimal taxPercent = Convert.ToDecimal(lst[0].DETAIL27) / 100;
+                        decimal taxTotal = Convert.ToDecimal(lst[0].DETAIL32) / 100;
                         decimal chText = Convert.ToDecimal(lst[0].DETAIL28) / 100;
                         decimal ltatext = Convert.ToDecimal(lst[0].DETAIL25) / 100;
                         decimal gtatext = Convert.ToDecimal(lst[0].DETAIL26) / 100;
 
-                        if (Math.Round(line * (stext / 100), 2, MidpointRounding.AwayFromZero) != stotalText)
+                        if (Math.Round(lineTotal * (taxPercent / 100), 2, MidpointRounding.AwayFromZero) != taxTotal)
                         {
                             score++;
                             failures = failures + "- Beträge wurden falsch gerechnet";
@@ -901,23 +899,23 @@ namespace LANTETOR.Logic.Pony
                     }
                     else
                     {
-                        decimal gross = Convert.ToDecimal(lst[6].DETAIL4) / 100;
-                        decimal net = Convert.ToDecimal(lst[6].DETAIL6) / 100;
-                        decimal tax = Convert.ToDecimal(lst[6].DETAIL5) / 100;
-                        decimal check = Convert.ToDecimal(lst[6].DETAIL7) / 100;
-                        decimal due = Convert.ToDecimal(lst[6].DETAIL8) / 100;
-                        decimal vat1net = Convert.ToDecimal(lst[8].DETAIL2) / 100;
-                        decimal vat2net = Convert.ToDecimal(lst[9].DETAIL2) / 100;
+                        decimal taxBasis = Convert.ToDecimal(lst[6].DETAIL4) / 100;
+                        decimal taxTotal = Convert.ToDecimal(lst[6].DETAIL6) / 100;
+                        decimal grandTotal = Convert.ToDecimal(lst[6].DETAIL5) / 100;
+                        decimal prepaid = Convert.ToDecimal(lst[6].DETAIL7) / 100;
+                        decimal duePayable = Convert.ToDecimal(lst[6].DETAIL8) / 100;
+                        decimal tax1 = Convert.ToDecimal(lst[8].DETAIL2) / 100;
+                        decimal tax2 = Convert.ToDecimal(lst[9].DETAIL2) / 100;
 
-                        if ((vat1net + vat2net) != net ||
-                            (tax - check) != due)
+                        if ((tax1 + tax2) != taxTotal ||
+                            (grandTotal - prepaid) != duePayable)
                         {
                             score++;
                             failures = failures + "- Beträge wurden falsch gerechnet";
                         }
                     }
 
-                    int scoreint = 0;
+                    int positionScore = 0;
                     for (int i=12;i<lst.Count;i++)
                     {
                         if ((lst[i].DETAIL1 == "" ||
@@ -933,24 +931,24 @@ namespace LANTETOR.Logic.Pony
                         {
                             score++;
                             failures = failures + "- Positionsdaten fehlen";
-                            scoreint++;
+                            positionScore++;
                         }
                         if (lst[i].DETAIL10 != lst[i].DETAIL11)
                         {
                             score++;
                             failures = failures + "- Netto und Brutto müssen in der veröffentlichten Version gleich sein.";
-                            scoreint++;
+                            positionScore++;
                         }                        
 
-                        decimal vat = Convert.ToDecimal(lst[i].DETAIL10) / 10000 *(Convert.ToDecimal(lst[i].DETAIL2) / 10000);
+                        decimal lineTotal = Convert.ToDecimal(lst[i].DETAIL10) / 10000 * (Convert.ToDecimal(lst[i].DETAIL2) / 10000);
 
-                        if (Math.Round(vat, 2, MidpointRounding.AwayFromZero) != Convert.ToDecimal(lst[i].DETAIL4) / 100)
+                        if (Math.Round(lineTotal, 2, MidpointRounding.AwayFromZero) != Convert.ToDecimal(lst[i].DETAIL4) / 100)
                         {
                             score++;
                             failures = failures + "- Positionen wurden falsch gerechnet.";
-                            scoreint++;
+                            positionScore++;
                         }
-                        if (scoreint > 0) break;
+                        if (positionScore > 0) break;
                     }
 
                     if (score > 0)
@@ -976,8 +974,6 @@ namespace LANTETOR.Logic.Pony
         /// <param name="type"><see cref="SharedEnumHelper.ZUGFeRD"/></param>
         public System.Exception CheckZUGFeRDScheme(Byte[] data, ZUGFeRD type)
         {
-            string failures = String.Empty;
-
             List<DETAIL_TABLE> lst = (List<DETAIL_TABLE>)ByteArrayToObject(data);
 
             PonyConverterExtended converter = new PonyConverterExtended();
@@ -1043,7 +1039,7 @@ namespace LANTETOR.Logic.Pony
                         if (ex != null)
                             return ex;
 
-                        ex = converter.CheckDucumentType(lst[0].DETAIL3);
+                        ex = converter.CheckDocumentType(lst[0].DETAIL3);
                         if (ex != null)
                             return ex;
 
@@ -1076,8 +1072,7 @@ namespace LANTETOR.Logic.Pony
                     }
                     catch (Exception exp)
                     {
-                        ex = exp;
-                        return ex;
+                        return exp;
                     }
 
                 default:
@@ -1111,12 +1106,10 @@ namespace LANTETOR.Logic.Pony
         /// <param name="type"><see cref="SharedEnumHelper.ZUGFeRD"/></param>
         public System.Exception TranslateZUGFeRDCodec(Byte[] inData, out byte[] data, ZUGFeRD type)
         {
-            string failures = String.Empty;
             List<DETAIL_TABLE> lst = (List<DETAIL_TABLE>)ByteArrayToObject(inData);
             
             PonyConverterExtended converter = new PonyConverterExtended();
 
-            int start = 0;
             switch (lst[0].DETAIL1)
             {
                 case "BASIC":
@@ -1125,8 +1118,7 @@ namespace LANTETOR.Logic.Pony
 
 
                 case "COMFORT":
-                    start = 12;
-                    for (int i = start; i < lst.Count; i++)
+                    for (int i = 12; i < lst.Count; i++)
                     {
                         lst[i].DETAIL5 = converter.TranslateIdentifier(lst[i].DETAIL5).ToString();
                     }
@@ -1153,14 +1145,14 @@ namespace LANTETOR.Logic.Pony
         {
             try
             {
-                XDocument result = null; ;
-                InvoiceDescriptor result2 =null; ;
+                XDocument result = null;
+                InvoiceDescriptor invoice = null;
                 string tmpPath = Path.Combine(Path.GetTempPath(), "zugferd.xml");
 
                 if (type == ZUGFeRD.COMFORTTEST)
                 {
-                    result2 = (InvoiceDescriptor)GetSampleZUGFeRD(type);
-                    result2.Save(tmpPath);
+                    invoice = (InvoiceDescriptor)GetSampleZUGFeRD(type);
+                    invoice.Save(tmpPath);
                 }
                 else
                 { 
@@ -1187,9 +1179,6 @@ namespace LANTETOR.Logic.Pony
             {
                 data = null;
                 return ex;
-            }
-            finally
-            {
             }
         }
 
@@ -1229,10 +1218,6 @@ namespace LANTETOR.Logic.Pony
                 outData = null;
                 return ex;
             }
-            finally
-            {
-
-            }
         }
 
         #region Attachments
@@ -1257,9 +1242,6 @@ namespace LANTETOR.Logic.Pony
                 data = null;
                 return ex;
             }
-            finally
-            {
-            }
         }
 
         public Exception AddAttachment(string filePath, Byte[] data, ATTACHMENTS aType)
@@ -1273,12 +1255,9 @@ namespace LANTETOR.Logic.Pony
                 data = null;
                 return ex;
             }
-            finally
-            {
-            }
         }
 
-        public Exception ExtractAttchment(string filePath, Byte[] data)
+        public Exception ExtractAttachment(string filePath, Byte[] data)
         {
             try
             {
@@ -1289,18 +1268,15 @@ namespace LANTETOR.Logic.Pony
                 data = null;
                 return ex;
             }
-            finally
-            {
-            }
         }
 
         #endregion
 
-        public System.Exception showZUGFeRD(out string result,string filepath)
+        public System.Exception ShowZUGFeRD(out string result,string filepath)
         {
             try
             {
-                string html = string.Empty;
+                string details = string.Empty;
                 result = string.Empty;
 
                 org.apache.pdfbox.pdmodel.PDDocument pdf = org.apache.pdfbox.pdmodel.PDDocument.load(filepath);
@@ -1320,14 +1296,14 @@ namespace LANTETOR.Logic.Pony
                     StringBuilder infos = new StringBuilder();
                     foreach (string s in pi.getIncludedNotes())
                     infos.AppendLine(s);
-                    html = String.Format(
+                    details = String.Format(
 "Referenz: {0}\nRechnungssteller: {1}\n{2} • {3}-{4} {5}\n\nRechnungsempfänger: {6}\n{7} • {8}-{9} {10}\n\nMenge: {11}\n\nNetto: {12}\nMwSt.: {13}\nBrutto: {14}\n\nInfos:\n{15}", pi.getPaymentReference(), pi.getHolder().Name, pi.getHolder().StreetName,
             pi.getHolder().CountryCode, pi.getHolder().Postcode, pi.getHolder().CityName,
             pi.getReceiver().Name, pi.getReceiver().StreetName,
             pi.getReceiver().CountryCode, pi.getReceiver().Postcode, pi.getReceiver().CityName,
             pi.getposLineTotalAmount(), pi.getLineTotalAmount(), pi.getTaxTotalAmount(), pi.getGrandTotalAmount(), infos);
 
-                    logger.Info(html);
+                    logger.Info(details);
                 }
                 else result = "Keine ZUGFeRD Daten gefunden!";
 

@@ -126,7 +126,7 @@ namespace LANTETOR.Logic.Pony
                 default:
                     // The rejected value is quoted in the message so that stray spaces or letter
                     // case can be seen in the error text.
-                    return new ArgumentException(message: string.Format("Währungsformat stimmt nicht oder wird nicht unterstützt '{0}'", arg0: currency));
+                    return new ArgumentException(string.Format("Währungsformat stimmt nicht oder wird nicht unterstützt '{0}'", currency));
 
             }
         }
@@ -397,7 +397,7 @@ namespace LANTETOR.Logic.Pony
                 case "Unknown": return null;                                    // country code not known or not to be specified
 
                 default:
-                    return new ArgumentException(message: string.Format("Länderformat stimmt nicht oder wird nicht unterstützt '{0}'", arg0: country));
+                    return new ArgumentException(string.Format("Länderformat stimmt nicht oder wird nicht unterstützt '{0}'", country));
             }
         }
 
@@ -439,7 +439,7 @@ namespace LANTETOR.Logic.Pony
                 case "WEE": return null;	        // UNECE Recommendation N° 20 Codes for Units of Measure Used in International Trade - WEE
 
                 default:
-                    return new ArgumentException(message: string.Format("Maßeinheit stimmt nicht oder wird nicht unterstützt '{0}'", arg0: unit));
+                    return new ArgumentException(string.Format("Maßeinheit stimmt nicht oder wird nicht unterstützt '{0}'", unit));
             }
         }
 
@@ -459,7 +459,7 @@ namespace LANTETOR.Logic.Pony
                 case "S": return null;              // Standard rated (15%, 19%)
 
                 default:
-                    return new ArgumentException(message: string.Format("Steuerkategorie stimmt nicht oder wird nicht unterstützt '{0}'", arg0: category));
+                    return new ArgumentException(string.Format("Steuerkategorie stimmt nicht oder wird nicht unterstützt '{0}'", category));
             }
         }
 
@@ -487,7 +487,7 @@ namespace LANTETOR.Logic.Pony
                 case "Ausgleich_zwischen_Partnern": return null;                                                                                  // UNICE Code 97          - Ausgleich zwischen Partnern (z.B. Kunden/Lieferanten Konten)
 
                 default:
-                    return new ArgumentException(message: string.Format("Zahlungsart stimmt nicht oder wird nicht unterstützt '{0}'", arg0: paymenttype));
+                    return new ArgumentException(string.Format("Zahlungsart stimmt nicht oder wird nicht unterstützt '{0}'", paymenttype));
             }
         }
 
@@ -507,14 +507,14 @@ namespace LANTETOR.Logic.Pony
 
 
                 default:
-                    return new ArgumentException(message: string.Format("Kennzeichen stimmt nicht oder wird nicht unterstützt '{0}'", arg0: identifier));
+                    return new ArgumentException(string.Format("Kennzeichen stimmt nicht oder wird nicht unterstützt '{0}'", identifier));
             }
         }
 
         /// <summary>
         /// Only the two German document names are accepted, and they must be in upper case.
         /// </summary>
-        public Exception CheckDucumentType(string type)
+        public Exception CheckDocumentType(string type)
         {
             switch (type)
             {
@@ -522,7 +522,7 @@ namespace LANTETOR.Logic.Pony
                 case "RECHNUNGS-KORREKTUR": return null;    // Credit Note (Stornobeleg)
 
                 default:
-                    return new ArgumentException(message: string.Format("Dokumentenart stimmt nicht oder wird nicht unterstützt '{0}'", arg0: type));
+                    return new ArgumentException(string.Format("Dokumentenart stimmt nicht oder wird nicht unterstützt '{0}'", type));
             }
         }
 
@@ -541,7 +541,7 @@ namespace LANTETOR.Logic.Pony
                 case "ABTRETUNG": return null;         // Abtretungsanzeige
 
                 default:
-                    return new ArgumentException(message: string.Format("Belegart stimmt nicht oder wird nicht unterstützt '{0}'", arg0: subject));
+                    return new ArgumentException(string.Format("Belegart stimmt nicht oder wird nicht unterstützt '{0}'", subject));
             }
         }
 
@@ -554,15 +554,12 @@ namespace LANTETOR.Logic.Pony
         {
             switch (identifier)
             {
-                // Each code is built by joining a zero prefix and a number, so the result is
-                // always a string: "00" and 21 give "0021". The prefix length differs by case so
-                // that every result has four characters ("0" and 160 give "0160"). Keep that width
-                // if a case is added.
-                case "SWIFT": return string.Format("{0}{1}", arg0: "00", arg1: 21);
-                case "D-U-N-S": return string.Format("{0}{1}", arg0: "00", arg1: 60);
-                case "GLN": return string.Format("{0}{1}", arg0: "00", arg1: 88);
-                case "EAN": return string.Format("{0}{1}", arg0: "0", arg1: 160);
-                case "OSCAR": return string.Format("{0}{1}", arg0: "0", arg1: 177);
+                // The code is the scheme's ISO 6523 number written with four digits: "0021".
+                case "SWIFT": return ((int)IDENTIFIERS.SWIFT).ToString("0000");
+                case "D-U-N-S": return ((int)IDENTIFIERS.D_U_N_S).ToString("0000");
+                case "GLN": return ((int)IDENTIFIERS.GLN).ToString("0000");
+                case "EAN": return ((int)IDENTIFIERS.EAN).ToString("0000");
+                case "OSCAR": return ((int)IDENTIFIERS.OSCAR).ToString("0000");
             }
             // Reached for every name that no case matches, so null is the only signal that a
             // scheme is unsupported.
@@ -580,23 +577,23 @@ namespace LANTETOR.Logic.Pony
             switch (type)
             {
                 case "Keine_Zahlungsart_Definiert":
-                    return (PAYMENTTYPES.Keine_Zahlungsart_Definiert);
+                    return PAYMENTTYPES.Keine_Zahlungsart_Definiert;
                 case "Belastung_durch_automatisierte_Clearingstelle":
-                    return (PAYMENTTYPES.Belastung_Durch_Automatisierte_Clearingstelle);                                                              // UNICE Code 1           - Belastung durch automatisierte Clearingstelle
+                    return PAYMENTTYPES.Belastung_Durch_Automatisierte_Clearingstelle;                                                              // UNICE Code 1           - Belastung durch automatisierte Clearingstelle
                 case "Bar":
-                    return (PAYMENTTYPES.Bar);				                                                                                          // UNICE Code 10          - Bar
+                    return PAYMENTTYPES.Bar;				                                                                                          // UNICE Code 10          - Bar
                 case "Scheck":
-                    return (PAYMENTTYPES.Scheck);			                                                                                          // UNICE Code 20          - Scheck, (keine Spezifizierung der Scheck Art dh Kunden-/Behörden-/Firmenscheck, Hauptsache wie bei Bargeld sollte der Empfänger jederzeit sicher sein das er das Geld bekommt)
+                    return PAYMENTTYPES.Scheck;			                                                                                          // UNICE Code 20          - Scheck, (keine Spezifizierung der Scheck Art dh Kunden-/Behörden-/Firmenscheck, Hauptsache wie bei Bargeld sollte der Empfänger jederzeit sicher sein das er das Geld bekommt)
                 case "Lastschriftübermittlung":
-                    return (PAYMENTTYPES.Lastschriftübermittlung);		                                                                          // UNICE Code 2 / 57      - Lastschriftübermittlung
+                    return PAYMENTTYPES.Lastschriftübermittlung;		                                                                          // UNICE Code 2 / 57      - Lastschriftübermittlung
                 case "Zahlung_an_Bankkonto":
-                    return (PAYMENTTYPES.Zahlung_An_Bankkonto);			                                                                              // UNICE Code 30          - Kredittransfer
+                    return PAYMENTTYPES.Zahlung_An_Bankkonto;			                                                                              // UNICE Code 30          - Kredittransfer
                 case "Bankkarte":
-                    return (PAYMENTTYPES.Bankkarte);                                                                                                // UNICE Code 54          - Bank-Kartenmitgliedschaft (direkte Weiterleitung an ein Abbuchungs-System)
+                    return PAYMENTTYPES.Bankkarte;                                                                                                // UNICE Code 54          - Bank-Kartenmitgliedschaft (direkte Weiterleitung an ein Abbuchungs-System)
                 case "Lastschriftverfahren":
-                    return (PAYMENTTYPES.Lastschriftverfahren);                                                                                     // UNICE Code 49          - Lastschriftverfahren
+                    return PAYMENTTYPES.Lastschriftverfahren;                                                                                     // UNICE Code 49          - Lastschriftverfahren
                 case "Ausgleich_zwischen_Partnern":
-                    return (PAYMENTTYPES.Ausgleich_Zwischen_Partnern);                                                                              // UNICE Code 97          - Ausgleich zwischen Partnern (z.B. Kunden/Lieferanten Konten)
+                    return PAYMENTTYPES.Ausgleich_Zwischen_Partnern;                                                                              // UNICE Code 97          - Ausgleich zwischen Partnern (z.B. Kunden/Lieferanten Konten)
 
             }
             // Null is the only result for an unsupported payment name. A caller that casts this
