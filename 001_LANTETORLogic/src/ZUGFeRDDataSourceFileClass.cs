@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using LANTETOR.Logic.Pony;
 using NE4SO.SharedObject.Entities;
-using s2industries.ZUGFeRD;
 
 namespace LANTETOR.Logic
 {
@@ -53,7 +52,6 @@ namespace LANTETOR.Logic
                         // counts every row read, header included.
                         if (_counterTotal != 0)
                         {
-                            resultTable = null;
                             // A fresh instance per row keeps each list entry a separate object, so
                             // a later row cannot overwrite an earlier one.
                             resultTable = new DETAIL_TABLE();
@@ -262,7 +260,7 @@ namespace LANTETOR.Logic
 
                 // Any format other than CSV gets null data and an ArgumentException.
                 default:
-                    data = null ;
+                    data = null;
                     return new ArgumentException("Dateiformat wird nicht unterstützt");
 
             }

@@ -50,23 +50,17 @@ namespace LANTETOR.Logic.Pony
             get { return _iban; }
             set { _iban = value; }
         }
-        private string _va;
-        /// <summary>
-        /// Backed by _va.
-        /// </summary>
+        private string _vatId;
         public string VatId
         {
-            get { return _va; }
-            set { _va = value; }
+            get { return _vatId; }
+            set { _vatId = value; }
         }
-        private string _fc;
-        /// <summary>
-        /// Backed by _fc.
-        /// </summary>
+        private string _fiscalCode;
         public string FiscalCode
         {
-            get { return _fc; }
-            set { _fc = value; }
+            get { return _fiscalCode; }
+            set { _fiscalCode = value; }
         }
 
     }

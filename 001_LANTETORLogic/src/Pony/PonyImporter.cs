@@ -21,10 +21,8 @@ namespace LANTETOR.Logic.Pony
         /// </summary>
         private Exception CheckParse(out String type, XDocument doc)
         {
-            XNamespace xsi = "http://www.w3.org/2001/XMLSchema-instance";
             XNamespace rsm = "urn:ferd:CrossIndustryDocument:invoice:1p0";
             XNamespace ram = "urn:un:unece:uncefact:data:standard:ReusableAggregateBusinessInformationEntity:12";
-            XNamespace udt = "urn:un:unece:uncefact:data:standard:UnqualifiedDataType:15";
 
             // Uses only the ZUGFeRD 1.0 root namespace. A root in any other namespace gives an
             // empty list, and documents[0] throws ArgumentOutOfRangeException. A parameter without
@@ -70,12 +68,11 @@ namespace LANTETOR.Logic.Pony
                 string type = String.Empty;
                 string iban = string.Empty;
                 string bic = string.Empty;
-                string postid = string.Empty;
-                string steuerid = string.Empty;
+                string fiscalCode = string.Empty;
+                string vatId = string.Empty;
                 List<string> incnote = new List<string>();
                 XDocument doc = null; 
 
-                XNamespace xsi = "http://www.w3.org/2001/XMLSchema-instance";
                 XNamespace rsm = "urn:ferd:CrossIndustryDocument:invoice:1p0";
                 XNamespace ram = "urn:un:unece:uncefact:data:standard:ReusableAggregateBusinessInformationEntity:12";
                 XNamespace udt = "urn:un:unece:uncefact:data:standard:UnqualifiedDataType:15";
@@ -231,43 +228,43 @@ namespace LANTETOR.Logic.Pony
                         }).ToList();
 
                     XElement name = documents[0].sedc[0].Header[0].Name;
-                    if (name != null) this.setName(name.Value.ToString());
+                    if (name != null) this.setName(name.Value);
                     XElement typeCode = documents[0].sedc[0].Header[0].TypeCode;
-                    if (typeCode != null) this.setDocCode(typeCode.Value.ToString());
+                    if (typeCode != null) this.setDocCode(typeCode.Value);
                     // Throws if IssueDateTime is absent, because only the DateTimeString inside it
                     // is null-checked. The date string is passed on unparsed.
                     XElement issueDateTime = documents[0].sedc[0].Header[0].IssueDateTimeArray[0].Date;
-                    if (issueDateTime != null) this.setInvoiceDate(issueDateTime.Value.ToString());
+                    if (issueDateTime != null) this.setInvoiceDate(issueDateTime.Value);
                     XElement paymentReference = documents[0].ssctt[0].ascts[0].PaymentReference;
-                    if (paymentReference != null) this.setPaymentReference(paymentReference.Value.ToString());
+                    if (paymentReference != null) this.setPaymentReference(paymentReference.Value);
                     XElement invoiceCurrencyCode = documents[0].ssctt[0].ascts[0].InvoiceCurrencyCode;
-                    if (invoiceCurrencyCode != null) this.setInvoiceCurrencyCode(invoiceCurrencyCode.Value.ToString());
+                    if (invoiceCurrencyCode != null) this.setInvoiceCurrencyCode(invoiceCurrencyCode.Value);
 
                     var SellerTradeParty = documents[0].ssctt[0].ascta[0].SellerTradeParty;
                     // Only the first payment means and its first account and institution are read.
                     // A missing IBANID, BICID or institution leaves the empty string.
-                    if (documents[0].ssctt[0].ascts[0].SpecifiedTradeSettlementPaymentMeans[0].PayeePartyCreditorFinancialAccount[0].IBANID != null) iban = documents[0].ssctt[0].ascts[0].SpecifiedTradeSettlementPaymentMeans[0].PayeePartyCreditorFinancialAccount[0].IBANID.Value.ToString();
-                    if (documents[0].ssctt[0].ascts[0].SpecifiedTradeSettlementPaymentMeans[0].PayeeSpecifiedCreditorFinancialInstitution.Count > 0 && documents[0].ssctt[0].ascts[0].SpecifiedTradeSettlementPaymentMeans[0].PayeeSpecifiedCreditorFinancialInstitution[0].BICID != null) bic = documents[0].ssctt[0].ascts[0].SpecifiedTradeSettlementPaymentMeans[0].PayeeSpecifiedCreditorFinancialInstitution[0].BICID.Value.ToString(); 
+                    if (documents[0].ssctt[0].ascts[0].SpecifiedTradeSettlementPaymentMeans[0].PayeePartyCreditorFinancialAccount[0].IBANID != null) iban = documents[0].ssctt[0].ascts[0].SpecifiedTradeSettlementPaymentMeans[0].PayeePartyCreditorFinancialAccount[0].IBANID.Value;
+                    if (documents[0].ssctt[0].ascts[0].SpecifiedTradeSettlementPaymentMeans[0].PayeeSpecifiedCreditorFinancialInstitution.Count > 0 && documents[0].ssctt[0].ascts[0].SpecifiedTradeSettlementPaymentMeans[0].PayeeSpecifiedCreditorFinancialInstitution[0].BICID != null) bic = documents[0].ssctt[0].ascts[0].SpecifiedTradeSettlementPaymentMeans[0].PayeeSpecifiedCreditorFinancialInstitution[0].BICID.Value; 
                     // Reset before the loop so that values never carry over. A seller with no
                     // registrations is passed empty strings.
-                    postid = String.Empty;
-                    steuerid = String.Empty;
+                    fiscalCode = String.Empty;
+                    vatId = String.Empty;
 
                     foreach (var item in SellerTradeParty[0].SpecifiedTaxRegistration)
                     {
                         if (item.ID != null)
                         {
                             // Exact match on "VA". Every other scheme, or any ID without a
-                            // schemeID attribute, goes to postid. An ID without schemeID throws
+                            // schemeID attribute, goes to fiscalCode. An ID without schemeID throws
                             // NullReferenceException here. When a scheme repeats, the last entry
                             // wins.
-                            if (item.SchemeID.Value.ToString() == "VA")
+                            if (item.SchemeID.Value == "VA")
                             {
-                                steuerid = item.ID.Value.ToString();
+                                vatId = item.ID.Value;
                             }
                             else
                             {
-                                postid = item.ID.Value.ToString();
+                                fiscalCode = item.ID.Value;
                             }
                         }
                     }
@@ -276,23 +273,23 @@ namespace LANTETOR.Logic.Pony
                     // the holder is silently left unset and no error is raised.
                     if (SellerTradeParty[0].Name != null && SellerTradeParty[0].PostalTradeAddress[0].LineOne != null && SellerTradeParty[0].PostalTradeAddress[0].CountryID != null && SellerTradeParty[0].PostalTradeAddress[0].PostcodeCode != null && SellerTradeParty[0].PostalTradeAddress[0].CityName != null)
                     {
-                        this.setHolder(SellerTradeParty[0].Name.Value.ToString(), SellerTradeParty[0].PostalTradeAddress[0].LineOne.Value.ToString(), SellerTradeParty[0].PostalTradeAddress[0].CountryID.Value.ToString(), SellerTradeParty[0].PostalTradeAddress[0].PostcodeCode.Value.ToString(), SellerTradeParty[0].PostalTradeAddress[0].CityName.Value.ToString(), postid, steuerid, iban, bic);
+                        this.setHolder(SellerTradeParty[0].Name.Value, SellerTradeParty[0].PostalTradeAddress[0].LineOne.Value, SellerTradeParty[0].PostalTradeAddress[0].CountryID.Value, SellerTradeParty[0].PostalTradeAddress[0].PostcodeCode.Value, SellerTradeParty[0].PostalTradeAddress[0].CityName.Value, fiscalCode, vatId, iban, bic);
                     }
 
 
                    // The buyer gets the same payee IBAN and BIC as the seller, and empty post and
-                   // tax IDs. The postid and steuerid values read for the seller are cleared
+                   // tax IDs. The fiscalCode and vatId values read for the seller are cleared
                    // first.
                    var BuyerTradeParty = documents[0].ssctt[0].ascta[0].BuyerTradeParty;
-                    if (documents[0].ssctt[0].ascts[0].SpecifiedTradeSettlementPaymentMeans[0].PayeePartyCreditorFinancialAccount[0].IBANID != null) iban = documents[0].ssctt[0].ascts[0].SpecifiedTradeSettlementPaymentMeans[0].PayeePartyCreditorFinancialAccount[0].IBANID.Value.ToString();
-                    if (documents[0].ssctt[0].ascts[0].SpecifiedTradeSettlementPaymentMeans[0].PayeeSpecifiedCreditorFinancialInstitution.Count > 0 && documents[0].ssctt[0].ascts[0].SpecifiedTradeSettlementPaymentMeans[0].PayeeSpecifiedCreditorFinancialInstitution[0].BICID != null) bic = documents[0].ssctt[0].ascts[0].SpecifiedTradeSettlementPaymentMeans[0].PayeeSpecifiedCreditorFinancialInstitution[0].BICID.Value.ToString(); 
-                    postid = String.Empty;
-                    steuerid = String.Empty;
+                    if (documents[0].ssctt[0].ascts[0].SpecifiedTradeSettlementPaymentMeans[0].PayeePartyCreditorFinancialAccount[0].IBANID != null) iban = documents[0].ssctt[0].ascts[0].SpecifiedTradeSettlementPaymentMeans[0].PayeePartyCreditorFinancialAccount[0].IBANID.Value;
+                    if (documents[0].ssctt[0].ascts[0].SpecifiedTradeSettlementPaymentMeans[0].PayeeSpecifiedCreditorFinancialInstitution.Count > 0 && documents[0].ssctt[0].ascts[0].SpecifiedTradeSettlementPaymentMeans[0].PayeeSpecifiedCreditorFinancialInstitution[0].BICID != null) bic = documents[0].ssctt[0].ascts[0].SpecifiedTradeSettlementPaymentMeans[0].PayeeSpecifiedCreditorFinancialInstitution[0].BICID.Value; 
+                    fiscalCode = String.Empty;
+                    vatId = String.Empty;
 
                     // Same all-or-nothing rule as for the seller.
                     if (BuyerTradeParty[0].Name != null && BuyerTradeParty[0].PostalTradeAddress[0].LineOne != null && BuyerTradeParty[0].PostalTradeAddress[0].CountryID != null && BuyerTradeParty[0].PostalTradeAddress[0].PostcodeCode != null && BuyerTradeParty[0].PostalTradeAddress[0].CityName != null)
                     {
-                        this.setReceiver(BuyerTradeParty[0].Name.Value.ToString(), BuyerTradeParty[0].PostalTradeAddress[0].LineOne.Value.ToString(), BuyerTradeParty[0].PostalTradeAddress[0].CountryID.Value.ToString(), BuyerTradeParty[0].PostalTradeAddress[0].PostcodeCode.Value.ToString(), BuyerTradeParty[0].PostalTradeAddress[0].CityName.Value.ToString(), postid, steuerid, iban, bic);
+                        this.setReceiver(BuyerTradeParty[0].Name.Value, BuyerTradeParty[0].PostalTradeAddress[0].LineOne.Value, BuyerTradeParty[0].PostalTradeAddress[0].CountryID.Value, BuyerTradeParty[0].PostalTradeAddress[0].PostcodeCode.Value, BuyerTradeParty[0].PostalTradeAddress[0].CityName.Value, fiscalCode, vatId, iban, bic);
                     }
 
                     var includedNotes = documents[0].sedc[0].Header[0].IncludedNotesArray;
@@ -300,14 +297,14 @@ namespace LANTETOR.Logic.Pony
                     {                      
                        // Notes without Content are skipped. setIncludedNotes is called even when
                        // the list stays empty.
-                       if (note.Content != null) incnote.Add(note.Content.Value.ToString());
+                       if (note.Content != null) incnote.Add(note.Content.Value);
                     }
                     this.setIncludedNotes(incnote);
             
                     // Only the first delivery event and the first occurrence are read. A missing
                     // delivery section leaves the delivery date unset.
                     XElement deliveryDateTime = documents[0].ssctt[0].asctd.FirstOrDefault()?.ActualDeliverySupplyChainEvent.FirstOrDefault()?.OccurrenceDateTimeArray.FirstOrDefault()?.Date;
-                    if (deliveryDateTime != null) this.setDeliveryDate(deliveryDateTime.Value.ToString());
+                    if (deliveryDateTime != null) this.setDeliveryDate(deliveryDateTime.Value);
 
                     var tax =  documents[0].ssctt[0].ascts[0].ApplicableTradeTax;
                        // ToList never yields null, so this test passes even with no tax entry. An
@@ -318,7 +315,7 @@ namespace LANTETOR.Logic.Pony
                         // InvariantCulture. Under a German culture "19.00" would parse as 1900
                         // instead of 19.00. Only the first tax breakdown is imported. TypeCode,
                         // BasisAmount and ApplicablePercent are dereferenced without null checks.
-                        this.setTax(tax[0].TypeCode.Value.ToString(), tax[0].CurrencyID.Value.ToString(), Decimal.Parse(tax[0].BasisAmount.Value.ToString(), CultureInfo.InvariantCulture), Decimal.Parse(tax[0].CalculatedAmount.Value.ToString(), CultureInfo.InvariantCulture), Decimal.Parse(tax[0].ApplicablePercent.Value.ToString(), CultureInfo.InvariantCulture));
+                        this.setTax(tax[0].TypeCode.Value, tax[0].CurrencyID.Value, Decimal.Parse(tax[0].BasisAmount.Value, CultureInfo.InvariantCulture), Decimal.Parse(tax[0].CalculatedAmount.Value, CultureInfo.InvariantCulture), Decimal.Parse(tax[0].ApplicablePercent.Value, CultureInfo.InvariantCulture));
                     }
 
                     var sum = documents[0].ssctt[0].ascts[0].SpecifiedTradeSettlementMonetarySummation;
@@ -326,28 +323,28 @@ namespace LANTETOR.Logic.Pony
                     {
                         // Same invariant-culture rule as for the tax. All six totals must be
                         // present, or .Value throws.
-                        this.setSum(Decimal.Parse(sum[0].LineTotalAmount.Value.ToString(), CultureInfo.InvariantCulture), Decimal.Parse(sum[0].ChargeTotalAmount.Value.ToString(), CultureInfo.InvariantCulture), Decimal.Parse(sum[0].AllowanceTotalAmount.Value.ToString(), CultureInfo.InvariantCulture), Decimal.Parse(sum[0].TaxBasisTotalAmount.Value.ToString(), CultureInfo.InvariantCulture), Decimal.Parse(sum[0].TaxTotalAmount.Value.ToString(), CultureInfo.InvariantCulture), Decimal.Parse(sum[0].GrandTotalAmount.Value.ToString(), CultureInfo.InvariantCulture));
+                        this.setSum(Decimal.Parse(sum[0].LineTotalAmount.Value, CultureInfo.InvariantCulture), Decimal.Parse(sum[0].ChargeTotalAmount.Value, CultureInfo.InvariantCulture), Decimal.Parse(sum[0].AllowanceTotalAmount.Value, CultureInfo.InvariantCulture), Decimal.Parse(sum[0].TaxBasisTotalAmount.Value, CultureInfo.InvariantCulture), Decimal.Parse(sum[0].TaxTotalAmount.Value, CultureInfo.InvariantCulture), Decimal.Parse(sum[0].GrandTotalAmount.Value, CultureInfo.InvariantCulture));
                     }
 
                     // Only the first line item is imported. Missing fields keep 0 or "" instead of
                     // failing.
-                    Decimal amount = 0;
-                        if (documents[0].ssctt[0].isctli[0].SpecifiedSupplyChainTradeDelivery[0].BilledQuantity != null) amount = Decimal.Parse(documents[0].ssctt[0].isctli[0].SpecifiedSupplyChainTradeDelivery[0].BilledQuantity.Value.ToString(), CultureInfo.InvariantCulture);
+                    Decimal quantity = 0;
+                        if (documents[0].ssctt[0].isctli[0].SpecifiedSupplyChainTradeDelivery[0].BilledQuantity != null) quantity = Decimal.Parse(documents[0].ssctt[0].isctli[0].SpecifiedSupplyChainTradeDelivery[0].BilledQuantity.Value, CultureInfo.InvariantCulture);
                     String unit = "";
-                        if (documents[0].ssctt[0].isctli[0].SpecifiedSupplyChainTradeDelivery[0].UnitCode != null) unit = documents[0].ssctt[0].isctli[0].SpecifiedSupplyChainTradeDelivery[0].UnitCode.Value.ToString();
-                    Decimal price = 0;
-                        if (documents[0].ssctt[0].isctli[0].SpecifiedSupplyChainTradeSettlement[0].SpecifiedTradeSettlementMonetarySummation[0].LineTotalAmount != null)  price = Decimal.Parse(documents[0].ssctt[0].isctli[0].SpecifiedSupplyChainTradeSettlement[0].SpecifiedTradeSettlementMonetarySummation[0].LineTotalAmount.Value.ToString(), CultureInfo.InvariantCulture);
-                    String postID = "";
-                        if (documents[0].ssctt[0].isctli[0].SpecifiedTradeProduct[0].GlobalID != null) postID = documents[0].ssctt[0].isctli[0].SpecifiedTradeProduct[0].GlobalID.Value.ToString();
-                    String idscheme = "";
-                        if (documents[0].ssctt[0].isctli[0].SpecifiedTradeProduct[0].SchemeID != null) idscheme = documents[0].ssctt[0].isctli[0].SpecifiedTradeProduct[0].SchemeID.Value.ToString();
-                    String name1 = "";
-                        if (documents[0].ssctt[0].isctli[0].SpecifiedTradeProduct[0].Name != null) name1 = documents[0].ssctt[0].isctli[0].SpecifiedTradeProduct[0].Name.Value.ToString();
-                    String pid = "";
-                       if (documents[0].ssctt[0].isctli[0].SpecifiedTradeProduct[0].SellerAssignedID != null) pid = documents[0].ssctt[0].isctli[0].SpecifiedTradeProduct[0].SellerAssignedID.Value.ToString();
+                        if (documents[0].ssctt[0].isctli[0].SpecifiedSupplyChainTradeDelivery[0].UnitCode != null) unit = documents[0].ssctt[0].isctli[0].SpecifiedSupplyChainTradeDelivery[0].UnitCode.Value;
+                    Decimal lineTotal = 0;
+                        if (documents[0].ssctt[0].isctli[0].SpecifiedSupplyChainTradeSettlement[0].SpecifiedTradeSettlementMonetarySummation[0].LineTotalAmount != null)  lineTotal = Decimal.Parse(documents[0].ssctt[0].isctli[0].SpecifiedSupplyChainTradeSettlement[0].SpecifiedTradeSettlementMonetarySummation[0].LineTotalAmount.Value, CultureInfo.InvariantCulture);
+                    String globalId = "";
+                        if (documents[0].ssctt[0].isctli[0].SpecifiedTradeProduct[0].GlobalID != null) globalId = documents[0].ssctt[0].isctli[0].SpecifiedTradeProduct[0].GlobalID.Value;
+                    String schemeId = "";
+                        if (documents[0].ssctt[0].isctli[0].SpecifiedTradeProduct[0].SchemeID != null) schemeId = documents[0].ssctt[0].isctli[0].SpecifiedTradeProduct[0].SchemeID.Value;
+                    String productName = "";
+                        if (documents[0].ssctt[0].isctli[0].SpecifiedTradeProduct[0].Name != null) productName = documents[0].ssctt[0].isctli[0].SpecifiedTradeProduct[0].Name.Value;
+                    String sellerAssignedId = "";
+                       if (documents[0].ssctt[0].isctli[0].SpecifiedTradeProduct[0].SellerAssignedID != null) sellerAssignedId = documents[0].ssctt[0].isctli[0].SpecifiedTradeProduct[0].SellerAssignedID.Value;
 
                      // Called once per invoice, so any further line items are never passed on.
-                     this.setPos(amount, unit, price, postID, idscheme, name1, pid);
+                     this.setPos(quantity, unit, lineTotal, globalId, schemeId, productName, sellerAssignedId);
                 }
 
                 // COMFORT is recognized but not imported. This branch runs only when the BASIC
@@ -364,9 +361,9 @@ namespace LANTETOR.Logic.Pony
                     throw e;
                 }
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                throw e;
+                throw;
             }
         }
     }
