@@ -15,7 +15,7 @@ namespace NE4PonyConverter
     {
         private static readonly log4net.ILog logger = log4net.LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
         private LANTETOR.Logic.Pony.PonyConverter _pc;
-        private LANTETOR.Logic.ZUGFeRDDataSourceFileClass _zsfc;
+        private LANTETOR.Logic.ZUGFeRDDataSourceFileClass _dataSource;
 
         [System.Runtime.InteropServices.DllImport("user32.dll")]
         static extern bool RegisterHotKey(IntPtr hWnd, int id, int fsModifiers, int vk);
@@ -77,7 +77,7 @@ namespace NE4PonyConverter
             // Anzeigeinit
             metroLblRenrValue.Text = metroTrackBarRenr.Value.ToString();
             _pc = new LANTETOR.Logic.Pony.PonyConverter();
-            _zsfc = new LANTETOR.Logic.ZUGFeRDDataSourceFileClass();
+            _dataSource = new LANTETOR.Logic.ZUGFeRDDataSourceFileClass();
 
             // Komponenten deaktivieren
             metroCbxBereich.Enabled = false;
@@ -125,7 +125,7 @@ namespace NE4PonyConverter
             Application.CurrentCulture = culture;
 
             _pc = new LANTETOR.Logic.Pony.PonyConverter();
-            _zsfc = new LANTETOR.Logic.ZUGFeRDDataSourceFileClass();
+            _dataSource = new LANTETOR.Logic.ZUGFeRDDataSourceFileClass();
         }
 
         /// <summary>
@@ -165,9 +165,9 @@ namespace NE4PonyConverter
 
             // A new reader is created on every refresh, so the whole log is reloaded each time
             // with no cached state.
-            LANTETOR.Logic.LogBaseClass _lb = new LANTETOR.Logic.LogBaseClass();
-            List<LANTETOR.Logic.LogEntries> _le;
-            _lb.LoadLog(out _le);
+            LANTETOR.Logic.LogBaseClass logReader = new LANTETOR.Logic.LogBaseClass();
+            List<LANTETOR.Logic.LogEntries> entries;
+            logReader.LoadLog(out entries);
 
             // CurrentCell is saved before the grid is rebuilt, so the user's selection survives
             // the refresh every five seconds. A non-empty grid with no current cell would throw
@@ -198,7 +198,7 @@ namespace NE4PonyConverter
             mGrid.Columns.Add("clColor", "Levelfarbe");
             mGrid.Columns["clColor"].Visible = false;
 
-            foreach (var item in _le)
+            foreach (var item in entries)
             {
                 mGrid.Rows.Add(
                                 item.Item,
@@ -253,7 +253,7 @@ namespace NE4PonyConverter
 
                 // Sample mode is chosen from the display text of the selected entry, so an enum
                 // Description containing "(Test)" skips reading and checking the CSV entirely.
-                if (metroCbxArt.Text.ToString().Contains("(Test)"))
+                if (metroCbxArt.Text.Contains("(Test)"))
                 {
                     bBeispiel = true;
                 }
@@ -262,7 +262,7 @@ namespace NE4PonyConverter
                     // Each step returns an Exception instead of throwing, and the chain stops at
                     // the first non-null one; the later steps reuse bDaten as both input and
                     // output.
-                    ex = _zsfc.ReadZUGFeRDDataSource(out bDaten, metroTbxDatenQuelle.Text, LANTETOR.Logic.DATATYPES.CSV);
+                    ex = _dataSource.ReadZUGFeRDDataSource(out bDaten, metroTbxDatenQuelle.Text, LANTETOR.Logic.DATATYPES.CSV);
                     if (ex == null)
                     {
                         ex = _pc.CheckZUGFeRD(bDaten, (LANTETOR.Logic.Pony.ZUGFeRD)metroCbxArt.SelectedValue);
@@ -298,8 +298,8 @@ namespace NE4PonyConverter
                                 // shares Asterisk's value, so this message is logged, while the
                                 // non-sample path below calls MetroMessageBox directly and is not.
                                 this.ShowInfo("Beispiel ZUGFeRD in PDF eingebettet!", "H I N W E I S", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                                DialogResult _dlg = MetroFramework.MetroMessageBox.Show(this, "PDF öffnen?", "H I N W E I S", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-                                if (_dlg == System.Windows.Forms.DialogResult.Yes)
+                                DialogResult answer = MetroFramework.MetroMessageBox.Show(this, "PDF öffnen?", "H I N W E I S", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                                if (answer == System.Windows.Forms.DialogResult.Yes)
                                 {
                                     System.Diagnostics.Process.Start(metroTbxPDFZiel.Text);
                                 }
@@ -323,8 +323,8 @@ namespace NE4PonyConverter
                             if (ex == null)
                             {
                                 MetroFramework.MetroMessageBox.Show(this, "ZUGFeRD in PDF eingebettet!", "H I N W E I S", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                                DialogResult _dlg = MetroFramework.MetroMessageBox.Show(this, "PDF öffnen?", "H I N W E I S", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-                                if (_dlg == System.Windows.Forms.DialogResult.Yes)
+                                DialogResult answer = MetroFramework.MetroMessageBox.Show(this, "PDF öffnen?", "H I N W E I S", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                                if (answer == System.Windows.Forms.DialogResult.Yes)
                                 {
                                     System.Diagnostics.Process.Start(metroTbxPDFZiel.Text);
                                 }
