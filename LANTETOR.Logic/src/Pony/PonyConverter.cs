@@ -265,7 +265,7 @@ namespace LANTETOR.Logic.Pony
                                     ),
                             new XElement(rsm + "SpecifiedSupplyChainTradeTransaction")
                     ));
-                    XElement lineitem = new XElement(ram + "ApplicableSupplyChainTradeDelivery",
+                    XElement delivery = new XElement(ram + "ApplicableSupplyChainTradeDelivery",
                                 new XElement(ram + "ActualDeliverySupplyChainEvent",
                                     new XElement(ram + "OccurrenceDateTime",
                                         new XElement(udt + "DateTimeString",
@@ -275,7 +275,7 @@ namespace LANTETOR.Logic.Pony
                                     )
                                 )
                             );
-                    XElement settlement = new XElement(ram + "ApplicableSupplyChainTradeAgreement",
+                    XElement agreement = new XElement(ram + "ApplicableSupplyChainTradeAgreement",
                                 new XElement(ram + "SellerTradeParty",
                                     new XElement(ram + "GlobalID",
                                         new XAttribute("schemeID", ((int)IDENTIFIERS.GLN).ToString("0000")), lst[4].DETAIL1
@@ -315,7 +315,7 @@ namespace LANTETOR.Logic.Pony
                                     )
                                 )
                             );
-                    XElement totals = new XElement(ram + "ApplicableSupplyChainTradeSettlement",
+                    XElement settlement = new XElement(ram + "ApplicableSupplyChainTradeSettlement",
                                 new XElement(ram + "PaymentReference", lst[0].DETAIL10),
                                 new XElement(ram + "InvoiceCurrencyCode", lst[6].DETAIL9),
                                 new XElement(ram + "SpecifiedTradeSettlementPaymentMeans",
@@ -406,9 +406,9 @@ namespace LANTETOR.Logic.Pony
                                 )
                             );
 
+                    result.Root.Element(rsm + "SpecifiedSupplyChainTradeTransaction").Add(agreement);
+                    result.Root.Element(rsm + "SpecifiedSupplyChainTradeTransaction").Add(delivery);
                     result.Root.Element(rsm + "SpecifiedSupplyChainTradeTransaction").Add(settlement);
-                    result.Root.Element(rsm + "SpecifiedSupplyChainTradeTransaction").Add(lineitem);
-                    result.Root.Element(rsm + "SpecifiedSupplyChainTradeTransaction").Add(totals);
 
                     for (int i = 12; i < lst.Count; i++)
                     {
@@ -1239,7 +1239,6 @@ namespace LANTETOR.Logic.Pony
             }
             catch (Exception ex)
             {
-                data = null;
                 return ex;
             }
         }
@@ -1252,7 +1251,6 @@ namespace LANTETOR.Logic.Pony
             }
             catch (Exception ex)
             {
-                data = null;
                 return ex;
             }
         }
@@ -1265,7 +1263,6 @@ namespace LANTETOR.Logic.Pony
             }
             catch (Exception ex)
             {
-                data = null;
                 return ex;
             }
         }
